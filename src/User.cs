@@ -67,7 +67,15 @@ namespace talnetra
 
         public void DestroyUser()
         {
-
+            if (_InteractionService != null) _InteractionService.Dispose();
+            if (_PaymentService != null) _PaymentService.Dispose();
+            if (_ProcessingService != null) _ProcessingService.Dispose();
+            _SecurityService.Dispose();
+            _InteractionService = null;
+            _PaymentService = null;
+            _ProcessingService = null;
+            _SessionKey = Guid.Empty;
+            _UserIsInit = false;
         }
 
 

@@ -770,4 +770,108 @@ namespace talnetra.Cynevik.Services.ProcessingService {
             }
         }
     }
+
+    [System.Diagnostics.DebuggerStepThroughAttribute()]
+    [System.ComponentModel.DesignerCategoryAttribute("code")]
+    [System.Xml.Serialization.XmlTypeAttribute(Namespace="Wallet.Processing.WebService")]
+    public class Currency : DatabaseFieldProvider {
+        
+        private int currencyIdField;
+        
+        private string codeField;
+        
+        public int CurrencyId {
+            get {
+                return this.currencyIdField;
+            }
+            set {
+                this.currencyIdField = value;
+            }
+        }
+        
+        public string Code {
+            get {
+                return this.codeField;
+            }
+            set {
+                this.codeField = value;
+            }
+        }
+    }
+
+    [System.Diagnostics.DebuggerStepThroughAttribute()]
+    [System.ComponentModel.DesignerCategoryAttribute("code")]
+    [System.Xml.Serialization.XmlTypeAttribute(Namespace="Wallet.Processing.WebService")]
+    public class UserBalance : DatabaseFieldProvider {
+        
+        private int currencyIdField;
+        
+        private float amountField;
+        
+        public int CurrencyId {
+            get {
+                return this.currencyIdField;
+            }
+            set {
+                this.currencyIdField = value;
+            }
+        }
+        
+        public float Amount {
+            get {
+                return this.amountField;
+            }
+            set {
+                this.amountField = value;
+            }
+        }
+    }
+
+    [System.Xml.Serialization.XmlTypeAttribute(Namespace="Wallet.Processing.WebService")]
+    public enum UserType {
+        
+        User,
+        
+        Merchant,
+    }
+
+    [System.Xml.Serialization.XmlTypeAttribute(Namespace="Wallet.Processing.WebService")]
+    public enum InvoiceState {
+        
+        New,
+        
+        Accepted,
+        
+        Rejected,
+        
+        Canceled,
+    }
+
+    [System.Xml.Serialization.XmlTypeAttribute(Namespace="Wallet.Processing.WebService")]
+    public enum TransferState {
+        
+        Protected,
+        
+        Accepted,
+        
+        Rejected,
+        
+        Canceled,
+    }
+
+    [System.Xml.Serialization.XmlTypeAttribute(Namespace="Wallet.Processing.WebService")]
+    public enum InvoiceStateFilter {
+        
+        Open,
+        
+        Closed,
+    }
+
+    [System.Xml.Serialization.XmlTypeAttribute(Namespace="Wallet.Processing.WebService")]
+    public enum TransferStateFilter {
+        
+        Open,
+        
+        Closed,
+    }
 }

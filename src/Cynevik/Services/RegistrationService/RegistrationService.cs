@@ -68,4 +68,12 @@ namespace talnetra.Cynevik.Services.RegistrationService {
             return ((long)(results[0]));
         }
     }
+    
+    [System.Xml.Serialization.XmlTypeAttribute(Namespace="Wallet.Registration.WebService")]
+    public enum MessageDeliveryMethod {
+        
+        Email,
+        
+        Sms,
+    }
 }
