@@ -239,8 +239,6 @@ namespace talnetra.Tests
         public void SettingsAreSavedAndLoadedBack()
         {
             string file = Path.Combine(Program.PathProgram, "settings.xml");
-            string saved = File.ReadAllText(file);
-            string url = Settings.ServiceBaseUrl;
             try
             {
                 Settings.IsShrink = true;
@@ -257,8 +255,7 @@ namespace talnetra.Tests
             }
             finally
             {
-                File.WriteAllText(file, saved);
-                Settings.ServiceBaseUrl = url;
+                Server.ResetSettings();
             }
         }
 

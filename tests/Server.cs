@@ -22,13 +22,15 @@ namespace talnetra.Tests
     {
         public static readonly WalletStub.Host Host;
         public static readonly string Outbox;
+        private static readonly string Root;
+        private static readonly string Url;
 
         static Server()
         {
-            string dir = AppDomain.CurrentDomain.BaseDirectory;
-            while (!File.Exists(Path.Combine(dir, "stubs", "data.xml")))
-                dir = Path.GetDirectoryName(dir.TrimEnd('/'));
-            string site = Path.Combine(dir, "stubs");
+            Root = AppDomain.CurrentDomain.BaseDirectory;
+            while (!File.Exists(Path.Combine(Root, "stubs", "data.xml")))
+                Root = Path.GetDirectoryName(Root.TrimEnd('/'));
+            string site = Path.Combine(Root, "stubs");
             string temp = Path.Combine(Path.GetTempPath(), "talnetra-tests-" + Guid.NewGuid().ToString("N"));
             Directory.CreateDirectory(temp);
             File.Copy(Path.Combine(site, "data.xml"), Path.Combine(temp, "data.xml"));
@@ -38,7 +40,19 @@ namespace talnetra.Tests
             int port = ((IPEndPoint)free.LocalEndpoint).Port;
             free.Stop();
             Host = WalletStub.Host.Start(site, port, Path.Combine(temp, "data.xml"));
-            Settings.ServiceBaseUrl = "http://localhost:" + port + "/";
+            Url = "http://localhost:" + port + "/";
+            ResetSettings();
+        }
+
+        /// <summary>
+        /// Puts back the settings.xml that ships with the program, loads it and points the
+        /// program at the server.
+        /// </summary>
+        public static void ResetSettings()
+        {
+            File.Copy(Path.Combine(Root, "src", "settings.xml"), Path.Combine(Program.PathProgram, "settings.xml"), true);
+            Settings.LoadSettings();
+            Settings.ServiceBaseUrl = Url;
         }
 
         /// <summary>
