@@ -1,1 +1,2 @@
 <%@ WebService Class="WalletStub.InteractionService, WalletStub" %>
+<%-- A stand-in for the wallet server: its InteractionService (the class in InteractionService.cs). --%>
