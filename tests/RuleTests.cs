@@ -176,7 +176,7 @@ namespace talnetra.Tests
             Assert.Equal(new[] { "Заполните хотя бы одно поле." }, Dialogs.Run(() => Dialogs.Click(form, "mnuAddContact"), dlg =>
             {
                 Dialogs.Get<Button>(dlg, "btnFind").PerformClick();
-                Assert.Equal(0, Dialogs.Get<ListBox>(dlg, "lstResult").Items.Count);
+                Assert.Empty(Dialogs.Get<ListBox>(dlg, "lstResult").Items);
                 Dialogs.Click(dlg, "menuItem1");
             }));
             form.Close();
