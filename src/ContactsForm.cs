@@ -128,18 +128,22 @@ namespace talnetra
         {
             Brush brushTexture = new TextureBrush(talnetra.Properties.Resources.bg_caption);
             e.Graphics.FillRectangle(brushTexture, e.ClipRectangle);
+            brushTexture.Dispose();
 
             System.Drawing.Imaging.ImageAttributes _imgAttr = new System.Drawing.Imaging.ImageAttributes();
             // White is made transparent so the icon's white background does not cover the texture.
             _imgAttr.SetColorKey(Color.FromArgb(0xffffff), Color.FromArgb(0xffffff));
-            e.Graphics.DrawImage(talnetra.Properties.Resources.group_16, new Rectangle(4, 4, 16, 16), 4, 4, 16, 16, GraphicsUnit.Pixel, _imgAttr);
+            e.Graphics.DrawImage(talnetra.Properties.Resources.group_16, new Rectangle(4, 4, 16, 16), 0, 0, 16, 16, GraphicsUnit.Pixel, _imgAttr);
+            _imgAttr.Dispose();
 
             String _text = "Мои контакты";
-            SizeF _stringSize = e.Graphics.MeasureString(_text, new Font("Tahoma", 10f, FontStyle.Bold));
+            Font _font = new Font("Tahoma", 10f, FontStyle.Bold);
+            SizeF _stringSize = e.Graphics.MeasureString(_text, _font);
 
             // Centers the caption vertically in the 24-pixel header. For example, a text height of
             // 16 gives a top of (24 − 16) / 2 = 4.
-            e.Graphics.DrawString(_text, new Font("Tahoma", 10f, FontStyle.Bold), new SolidBrush(Color.White), 25f, (24f - _stringSize.Height) / 2f);
+            e.Graphics.DrawString(_text, _font, Brushes.White, 25f, (24f - _stringSize.Height) / 2f);
+            _font.Dispose();
 
         }
 

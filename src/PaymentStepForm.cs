@@ -121,10 +121,13 @@ namespace talnetra
 		{
 			Brush bg_caption = new TextureBrush(talnetra.Properties.Resources.bg_caption);
 			e.Graphics.FillRectangle(bg_caption,e.ClipRectangle);
+			bg_caption.Dispose();
 			string Caption = "Шаг " + _CurrentStep.ToString() + " из " + _StepCount.ToString();
-			SizeF size_caption = e.Graphics.MeasureString(Caption,new Font("Tahoma",10,FontStyle.Bold));
+			Font font_caption = new Font("Tahoma",10,FontStyle.Bold);
+			SizeF size_caption = e.Graphics.MeasureString(Caption,font_caption);
 			// Centers the caption in the 24-pixel strip: a 16-pixel-high text is drawn at y = 4.
-			e.Graphics.DrawString(Caption,new Font("Tahoma",10,FontStyle.Bold),new SolidBrush(Color.White),8,(24-size_caption.Height)/2);
+			e.Graphics.DrawString(Caption,font_caption,Brushes.White,8,(24-size_caption.Height)/2);
+			font_caption.Dispose();
 
 		}
 
@@ -158,6 +161,7 @@ namespace talnetra
 			int LastPos = 0;
 			// Repaints the strip so it shows the new step number.
 			panel2.Invalidate();
+			for(int i = GeneralStepPanel.Controls.Count-1;i >= 0;i--) GeneralStepPanel.Controls[i].Dispose();
 			GeneralStepPanel.Controls.Clear();
 			for(int i = 0;i < frm.Fields.Length;i++)
 			{
@@ -168,7 +172,9 @@ namespace talnetra
 					lbl.Font = new Font("Tahoma",8,FontStyle.Regular);
 					lbl.Tag = field.FieldId;
 					lbl.Text = field.Title;
-					SizeF size = this.CreateGraphics().MeasureString(field.Title,lbl.Font);
+					Graphics g = this.CreateGraphics();
+					SizeF size = g.MeasureString(field.Title,lbl.Font);
+					g.Dispose();
 					lbl.Width = size.ToSize().Width+16;
 					lbl.Height = size.ToSize().Height;
 					// Text wider than the panel minus 24 pixels is clamped to that width and given
@@ -206,7 +212,9 @@ namespace talnetra
 					Label lbl = new Label();
 					lbl.Font = new Font("Tahoma",8,FontStyle.Regular);
 					lbl.ForeColor = Color.FromArgb(75,75,75);
-					SizeF size = this.CreateGraphics().MeasureString(field.Title,lbl.Font);
+					Graphics g = this.CreateGraphics();
+					SizeF size = g.MeasureString(field.Title,lbl.Font);
+					g.Dispose();
 					lbl.Width = size.ToSize().Width+16;
 					lbl.Height = size.ToSize().Height;
 					if(lbl.Width > GeneralStepPanel.ClientSize.Width-24)
@@ -306,9 +314,10 @@ namespace talnetra
 						}
 						else
 						{
-							_CurrentStep = 2;
+							_CurrentStep = _StepCount;
 							panel2.Invalidate();
 							Label lbl = new Label();
+							for(int i = GeneralStepPanel.Controls.Count-1;i >= 0;i--) GeneralStepPanel.Controls[i].Dispose();
 							GeneralStepPanel.Controls.Clear();
 							lbl.Text = "Платеж принят.";
 							lbl.Left = GeneralStepPanel.ClientSize.Width / 2 - lbl.Width/2;
@@ -322,6 +331,7 @@ namespace talnetra
 				{
 					CommonErrorManager.ParseException(ex);
 					Label lbl = new Label();
+					for(int i = GeneralStepPanel.Controls.Count-1;i >= 0;i--) GeneralStepPanel.Controls[i].Dispose();
 					this.GeneralStepPanel.Controls.Clear();
 					lbl.Text = CommonErrorManager.LastErrorString;
 					lbl.Left = GeneralStepPanel.ClientSize.Width / 2 - lbl.Width/2;

@@ -150,6 +150,8 @@ namespace talnetra
                 }
                 #endregion
 
+                if (_ui == null || _CurrencyList == null || _Balance == null)
+                    return _UserIsInit;
                 _UserIsInit = true;
             }
             return _UserIsInit;
