@@ -203,14 +203,14 @@ namespace talnetra
             return 0;
         }
 
-        public static void RemindPassword(string Login, long CapchaId, string CaptchaCode)
+        public static void RemindPassword(string Login, long CaptchaId, string CaptchaCode)
         {
             try
             {
                 using (talnetra.Cynevik.Services.SecurityService.SecurityService ss = new talnetra.Cynevik.Services.SecurityService.SecurityService())
                 {
                     ss.Url = Settings.ServiceBaseUrl + "SecurityService.asmx";
-                    ss.RemindPassword(Login, CapchaId, CaptchaCode);
+                    ss.RemindPassword(Login, CaptchaId, CaptchaCode);
                 }
             }
             catch (Exception e)
@@ -656,13 +656,13 @@ namespace talnetra
                 _IsSelf = IsSelf;
             }
 
-            public void SaveSelfInfo(Cynevik.Services.InteractionService.InteractionService _IS)
+            public void SaveSelfInfo(Cynevik.Services.InteractionService.InteractionService InteractionService)
             {
                 if (_IsSelf)
                 {
                     try
                     {
-                        _IS.SetUserInfo(_Title, _FirstName, _LastName, _BirthDay, _Gender, _Phone, _Email, 
+                        InteractionService.SetUserInfo(_Title, _FirstName, _LastName, _BirthDay, _Gender, _Phone, _Email, 
                             _ICQ, _Url,_Description);
                     }
                     catch (Exception e)
@@ -704,9 +704,9 @@ namespace talnetra
             return null;
         }
 
-        public talnetra.Cynevik.Services.ProcessingService.Transfer GetTransferInfo(long InvoiceId)
+        public talnetra.Cynevik.Services.ProcessingService.Transfer GetTransferInfo(long TransferId)
         {
-            try { return _ProcessingService.GetTransfer(InvoiceId); }
+            try { return _ProcessingService.GetTransfer(TransferId); }
             catch (Exception e) { CommonErrorManager.ParseException(e, true); }
             return null;
         }
