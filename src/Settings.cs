@@ -30,11 +30,11 @@ namespace talnetra
             set { _IsAutoSendReport = value; }
         }
 
-        private static bool _RememberMy = false;
-        public static bool RememberMy
+        private static bool _RememberMe = false;
+        public static bool RememberMe
         {
-            get { return _RememberMy; }
-            set { _RememberMy = value; }
+            get { return _RememberMe; }
+            set { _RememberMe = value; }
         }
 
         private static bool _IsUseCache = false;
@@ -76,7 +76,7 @@ namespace talnetra
         public static bool IsAutoLogin
         {
             get { return _IsAutoLogin; }
-            set { _IsAutoLogin = value; ; }
+            set { _IsAutoLogin = value; }
         }
 
         private static string _LastLogin = string.Empty;
@@ -118,7 +118,7 @@ namespace talnetra
                 // Fields are assigned one by one: if a later element is absent or not a boolean,
                 // the fields read before it keep the file's values and the rest keep whatever they
                 // held before.
-                _RememberMy = bool.Parse(xml.DocumentElement["main"]["remember"].InnerText);
+                _RememberMe = bool.Parse(xml.DocumentElement["main"]["remember"].InnerText);
                 _IsUsePhone = bool.Parse(xml.DocumentElement["main"]["usephone"].InnerText);
                 _IsCheckUpdate = bool.Parse(xml.DocumentElement["main"]["autoupdate"].InnerText);
                 _IsAutoSendReport = bool.Parse(xml.DocumentElement["main"]["autosendreport"].InnerText);
@@ -203,7 +203,7 @@ namespace talnetra
             {
                 // bool.ToString writes "True"/"False", which bool.Parse reads back regardless of
                 // case.
-                xml.DocumentElement["main"]["remember"].InnerText = _RememberMy.ToString();
+                xml.DocumentElement["main"]["remember"].InnerText = _RememberMe.ToString();
                 xml.DocumentElement["main"]["usephone"].InnerText = _IsUsePhone.ToString();
                 xml.DocumentElement["main"]["autoupdate"].InnerText = _IsCheckUpdate.ToString();
                 xml.DocumentElement["main"]["autosendreport"].InnerText =  _IsAutoSendReport.ToString();
