@@ -257,7 +257,6 @@ namespace talnetra
 		private void SendData()
 		{
 			string FieldName = String.Empty;
-			string TextValue = String.Empty;
 			// The array is sized from the current step's field count, so _FieldCount must be
 			// updated before the next step's controls are built.
 			talnetra.Cynevik.Services.PaymentService.Param[] Params = new talnetra.Cynevik.Services.PaymentService.Param[_FieldCount];
@@ -273,24 +272,20 @@ namespace talnetra
 				}
 				else if(gCtrl is TextBox)
 				{
-					TextValue = ((TextBox)gCtrl).Text;
 					ScalarParam param = new ScalarParam();
 					param.FieldId = FieldName;
-					param.Value = TextValue;
+					param.Value = ((TextBox)gCtrl).Text;
 					Params[ParamIndex] = param;
-					TextValue = String.Empty;
 					FieldName = String.Empty;
 					ParamIndex++;
 				}
 				else if(gCtrl is ComboBox)
 				{
-					TextValue = ((ComboBox)gCtrl).SelectedValue.ToString();
 					ListParam param = new ListParam();
 					param.FieldId = FieldName;
 					param.Items = new string[1];
-					param.Items[0] = TextValue;
+					param.Items[0] = ((ComboBox)gCtrl).SelectedValue.ToString();
 					Params[ParamIndex] = param;
-					TextValue = String.Empty;
 					FieldName = String.Empty;
 					ParamIndex++;
 				}
@@ -300,17 +295,17 @@ namespace talnetra
 			{
 				try
 				{
-					talnetra.Cynevik.Services.PaymentService.PaymentStep st1 =Program.CurrentUser.GetStep(_ProviderId,_PaymentId,_FormId,Params);
-					if(st1 != null)
+					talnetra.Cynevik.Services.PaymentService.PaymentStep step =Program.CurrentUser.GetStep(_ProviderId,_PaymentId,_FormId,Params);
+					if(step != null)
 					{
-						if(st1.State == PaymentState.Created || st1.State == PaymentState.Updated)
+						if(step.State == PaymentState.Created || step.State == PaymentState.Updated)
 						{
-							_PaymentId = st1.PaymentId;
-							_CurrentStep = st1.Step;
-							_FormId = st1.Form.FormId;
-							_FieldCount = st1.Form.Fields.Length;
+							_PaymentId = step.PaymentId;
+							_CurrentStep = step.Step;
+							_FormId = step.Form.FormId;
+							_FieldCount = step.Form.Fields.Length;
 							menuItem2.Enabled = true;
-							InitStep(_CurrentStep,st1.Form);
+							InitStep(_CurrentStep,step.Form);
 						}
 						else
 						{
