@@ -9,7 +9,7 @@ namespace talnetra
     public class ContactsForm : Form
     {
         MainMenu mainMenu1;
-        private MenuItem mnuOpsos;
+        private MenuItem mnuMenu;
         private TreeView treeView1;
         private Panel panel1;
         private ImageList imageList1;
@@ -201,7 +201,7 @@ namespace talnetra
             }
         }
 
-        private void menuItem1_Popup(object sender, EventArgs e)
+        private void mnuMenu_Popup(object sender, EventArgs e)
         {
             if (treeView1.SelectedNode != null)
             {
@@ -252,7 +252,7 @@ namespace talnetra
             }
         }
 
-        private void menuItem10_Click(object sender, EventArgs e)
+        private void mnuGroupAdd_Click(object sender, EventArgs e)
         {
             // Modal-style editing: the tree and main menu stay disabled until the panel's OK or
             // Cancel re-enables them.
@@ -262,14 +262,14 @@ namespace talnetra
             this.button1.Text = "Добавить";
             this.txtGroupName.Text = String.Empty;
             this.panelAddGroup.Visible = true;
-            mnuOpsos.Enabled = false;
+            mnuMenu.Enabled = false;
             txtGroupName.Focus();
         }
 
         private void button1_Click(object sender, EventArgs e)
         {
-            // IsGroupEdit decides whether the shared panel adds or renames. Only menuItem10_Click
-            // and menuItem11_Click set it, and each does so before showing the panel.
+            // IsGroupEdit decides whether the shared panel adds or renames. Only mnuGroupAdd_Click
+            // and mnuGroupEdit_Click set it, and each does so before showing the panel.
             if (!IsGroupEdit)
             {
                 Program.CurrentUser.AddNewGroup(this.txtGroupName.Text);
@@ -285,7 +285,7 @@ namespace talnetra
             this.LoadContacts();
             txtGroupName.Text = String.Empty;
             this.panelAddGroup.Visible = false;
-            mnuOpsos.Enabled = true;
+            mnuMenu.Enabled = true;
             treeView1.Enabled = true;
         }
 
@@ -293,7 +293,7 @@ namespace talnetra
         {
             txtGroupName.Text = String.Empty;
             this.panelAddGroup.Visible = false;
-            mnuOpsos.Enabled = true;
+            mnuMenu.Enabled = true;
             treeView1.Enabled = true;
         }
 
@@ -304,20 +304,20 @@ namespace talnetra
             this.button1.Enabled = !String.IsNullOrEmpty(this.txtGroupName.Text);
         }
 
-        private void menuItem11_Click(object sender, EventArgs e)
+        private void mnuGroupEdit_Click(object sender, EventArgs e)
         {
-            mnuOpsos.Enabled = false;
+            mnuMenu.Enabled = false;
             treeView1.Enabled = false;
             IsGroupEdit = true;
             this.label1.Text = "Введите новое название";
             this.txtGroupName.Text = treeView1.SelectedNode.Text;
             this.button1.Text = "Сохранить";
             this.panelAddGroup.Visible = true;
-            mnuOpsos.Enabled = false;
+            mnuMenu.Enabled = false;
             txtGroupName.Focus();
         }
 
-        private void menuItem12_Click(object sender, EventArgs e)
+        private void mnuGroupDelete_Click(object sender, EventArgs e)
         {
             // Button2 (No) is the default, so an accidental confirm keeps the group.
             if (MessageBox.Show("Вы действительно хотите удалить группу \"" + treeView1.SelectedNode.Text + "'", "Удаление", MessageBoxButtons.YesNo, MessageBoxIcon.Question, MessageBoxDefaultButton.Button2) == DialogResult.Yes)
@@ -326,17 +326,17 @@ namespace talnetra
                 this.LoadContacts();
             }
             treeView1.Enabled = true;
-            mnuOpsos.Enabled = true;
+            mnuMenu.Enabled = true;
         }
 
-        private void menuItem8_Click(object sender, EventArgs e)
+        private void mnuContactMove_Click(object sender, EventArgs e)
         {
             treeView1.Enabled = false;
-            mnuOpsos.Enabled = false;
+            mnuMenu.Enabled = false;
             this.cmbxGroups.DataSource = null;
             // Clearing first forces the combo box to rebind. Binding straight to the root nodes
             // lists only groups, and ValueMember "Tag" makes SelectedValue the int group id that
-            // button4_Click casts.
+            // ChangeGroupButton_Click casts.
             this.cmbxGroups.DataSource = treeView1.Nodes;
             this.cmbxGroups.DisplayMember = "Text";
             this.cmbxGroups.ValueMember = "Tag";
@@ -348,10 +348,10 @@ namespace talnetra
         {
             this.panelChangeGroup.Visible = false;
             treeView1.Enabled = true;
-            mnuOpsos.Enabled = true;
+            mnuMenu.Enabled = true;
         }
 
-        private void button4_Click(object sender, EventArgs e)
+        private void ChangeGroupButton_Click(object sender, EventArgs e)
         {
 
             // Index 0 of the contact Tag is the ContactId. The target group comes from the combo's
@@ -360,10 +360,10 @@ namespace talnetra
             this.LoadContacts();
             this.panelChangeGroup.Visible = false;
             treeView1.Enabled = true;
-            mnuOpsos.Enabled = true;
+            mnuMenu.Enabled = true;
         }
 
-        private void menuItem2_Click(object sender, EventArgs e)
+        private void mnuAddContact_Click(object sender, EventArgs e)
         {
             // 0 is the default group id when nothing is selected. For a contact, its parent group
             // is used instead.
@@ -394,42 +394,42 @@ namespace talnetra
             }
         }
 
-        private void menuItem6_Click(object sender, EventArgs e)
+        private void mnuContactEdit_Click(object sender, EventArgs e)
         {
             treeView1.Enabled = false;
-            mnuOpsos.Enabled = false;
+            mnuMenu.Enabled = false;
             this.txtChangeName.Text = treeView1.SelectedNode.Text;
             this.panelChangeName.Visible = true;
 
         }
 
-        private void button4_Click_1(object sender, EventArgs e)
+        private void btnChangeNameCancel_Click(object sender, EventArgs e)
         {
             this.panelChangeName.Visible = false;
             treeView1.Enabled = true;
-            mnuOpsos.Enabled = true;
+            mnuMenu.Enabled = true;
         }
 
-        private void button5_Click(object sender, EventArgs e)
+        private void btnChangeName_Click(object sender, EventArgs e)
         {
             // Index 0 of the Tag is the ContactId the service expects.
             Program.CurrentUser.EditContact(int.Parse(this.treeView1.SelectedNode.Tag.ToString().Split(';')[0]), this.txtChangeName.Text);
             this.LoadContacts();
             this.panelChangeName.Visible = false;
             treeView1.Enabled = true;
-            mnuOpsos.Enabled = true;
+            mnuMenu.Enabled = true;
         }
 
         /// <summary>
         /// Mirrors txtGroupName_TextChanged for the rename panel. btnChangeName also starts
         /// disabled.
         /// </summary>
-        private void textBox1_TextChanged(object sender, EventArgs e)
+        private void txtChangeName_TextChanged(object sender, EventArgs e)
         {
             this.btnChangeName.Enabled = !String.IsNullOrEmpty(this.txtChangeName.Text);
         }
 
-        private void menuItem7_Click(object sender, EventArgs e)
+        private void mnuContactDelete_Click(object sender, EventArgs e)
         {
             if (MessageBox.Show("Вы действительно хотите удалить контакт \"" + treeView1.SelectedNode.Text + "'", "Удаление", MessageBoxButtons.YesNo, MessageBoxIcon.Question, MessageBoxDefaultButton.Button2) == DialogResult.Yes)
             {
@@ -439,10 +439,10 @@ namespace talnetra
                 this.LoadContacts();
             }
             treeView1.Enabled = true;
-            mnuOpsos.Enabled = true;
+            mnuMenu.Enabled = true;
         }
 
-        private void menuItem18_Click(object sender, EventArgs e)
+        private void mnuCreateInvoice_Click(object sender, EventArgs e)
         {
             // Index 1 of the Tag is the contact's UserId, parsed as long because user ids are long
             // (see SearchForm.FindUser).
@@ -461,7 +461,7 @@ namespace talnetra
             }
         }
 
-        private void menuItem19_Click(object sender, EventArgs e)
+        private void mnuCreateTransfer_Click(object sender, EventArgs e)
         {
             // Passes the contact's UserId, taken from index 1 of the Tag.
             using (CreateTransferForm _form = new CreateTransferForm(long.Parse(this.treeView1.SelectedNode.Tag.ToString().Split(';')[1])))
@@ -470,7 +470,7 @@ namespace talnetra
             }
         }
 
-        private void menuItem21_Click(object sender, EventArgs e)
+        private void mnuClose_Click(object sender, EventArgs e)
         {
             this.Close();
         }
@@ -501,7 +501,7 @@ namespace talnetra
             System.Windows.Forms.TreeNode treeNode3 = new System.Windows.Forms.TreeNode("Node1");
             System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(ContactsForm));
             this.mainMenu1 = new System.Windows.Forms.MainMenu();
-            this.mnuOpsos = new System.Windows.Forms.MenuItem();
+            this.mnuMenu = new System.Windows.Forms.MenuItem();
             this.mnuContactInfo2 = new System.Windows.Forms.MenuItem();
             this.mnuSep2 = new System.Windows.Forms.MenuItem();
             this.mnuAddContact = new System.Windows.Forms.MenuItem();
@@ -553,24 +553,24 @@ namespace talnetra
             // 
             // mainMenu1
             // 
-            this.mainMenu1.MenuItems.Add(this.mnuOpsos);
+            this.mainMenu1.MenuItems.Add(this.mnuMenu);
             this.mainMenu1.MenuItems.Add(this.mnuClose);
             // 
-            // mnuOpsos
+            // mnuMenu
             // 
-            this.mnuOpsos.MenuItems.Add(this.mnuContactInfo2);
-            this.mnuOpsos.MenuItems.Add(this.mnuSep2);
-            this.mnuOpsos.MenuItems.Add(this.mnuAddContact);
-            this.mnuOpsos.MenuItems.Add(this.mnuContactEdit2);
-            this.mnuOpsos.MenuItems.Add(this.mnuContactDelete2);
-            this.mnuOpsos.MenuItems.Add(this.mnuContactMove2);
-            this.mnuOpsos.MenuItems.Add(this.mnuPossibility2);
-            this.mnuOpsos.MenuItems.Add(this.mnuSep1);
-            this.mnuOpsos.MenuItems.Add(this.mnuAddGroup);
-            this.mnuOpsos.MenuItems.Add(this.mnuGroupEdit2);
-            this.mnuOpsos.MenuItems.Add(this.mnuGroupDelete2);
-            this.mnuOpsos.Text = "Меню";
-            this.mnuOpsos.Popup += new System.EventHandler(this.menuItem1_Popup);
+            this.mnuMenu.MenuItems.Add(this.mnuContactInfo2);
+            this.mnuMenu.MenuItems.Add(this.mnuSep2);
+            this.mnuMenu.MenuItems.Add(this.mnuAddContact);
+            this.mnuMenu.MenuItems.Add(this.mnuContactEdit2);
+            this.mnuMenu.MenuItems.Add(this.mnuContactDelete2);
+            this.mnuMenu.MenuItems.Add(this.mnuContactMove2);
+            this.mnuMenu.MenuItems.Add(this.mnuPossibility2);
+            this.mnuMenu.MenuItems.Add(this.mnuSep1);
+            this.mnuMenu.MenuItems.Add(this.mnuAddGroup);
+            this.mnuMenu.MenuItems.Add(this.mnuGroupEdit2);
+            this.mnuMenu.MenuItems.Add(this.mnuGroupDelete2);
+            this.mnuMenu.Text = "Меню";
+            this.mnuMenu.Popup += new System.EventHandler(this.mnuMenu_Popup);
             // 
             // mnuContactInfo2
             // 
@@ -584,22 +584,22 @@ namespace talnetra
             // mnuAddContact
             // 
             this.mnuAddContact.Text = "Добавить контакт";
-            this.mnuAddContact.Click += new System.EventHandler(this.menuItem2_Click);
+            this.mnuAddContact.Click += new System.EventHandler(this.mnuAddContact_Click);
             // 
             // mnuContactEdit2
             // 
             this.mnuContactEdit2.Text = "Редактировать контакт";
-            this.mnuContactEdit2.Click += new System.EventHandler(this.menuItem6_Click);
+            this.mnuContactEdit2.Click += new System.EventHandler(this.mnuContactEdit_Click);
             // 
             // mnuContactDelete2
             // 
             this.mnuContactDelete2.Text = "Удалить контакт";
-            this.mnuContactDelete2.Click += new System.EventHandler(this.menuItem7_Click);
+            this.mnuContactDelete2.Click += new System.EventHandler(this.mnuContactDelete_Click);
             // 
             // mnuContactMove2
             // 
             this.mnuContactMove2.Text = "Переместить в другую группу";
-            this.mnuContactMove2.Click += new System.EventHandler(this.menuItem8_Click);
+            this.mnuContactMove2.Click += new System.EventHandler(this.mnuContactMove_Click);
             // 
             // mnuPossibility2
             // 
@@ -610,12 +610,12 @@ namespace talnetra
             // mnuCreateInvoice2
             // 
             this.mnuCreateInvoice2.Text = "Выписать счет";
-            this.mnuCreateInvoice2.Click += new System.EventHandler(this.menuItem18_Click);
+            this.mnuCreateInvoice2.Click += new System.EventHandler(this.mnuCreateInvoice_Click);
             // 
             // mnuCreateTransfer2
             // 
             this.mnuCreateTransfer2.Text = "Сделать перевод";
-            this.mnuCreateTransfer2.Click += new System.EventHandler(this.menuItem19_Click);
+            this.mnuCreateTransfer2.Click += new System.EventHandler(this.mnuCreateTransfer_Click);
             // 
             // mnuSep1
             // 
@@ -624,22 +624,22 @@ namespace talnetra
             // mnuAddGroup
             // 
             this.mnuAddGroup.Text = "Добавить группу";
-            this.mnuAddGroup.Click += new System.EventHandler(this.menuItem10_Click);
+            this.mnuAddGroup.Click += new System.EventHandler(this.mnuGroupAdd_Click);
             // 
             // mnuGroupEdit2
             // 
             this.mnuGroupEdit2.Text = "Редактировать группу";
-            this.mnuGroupEdit2.Click += new System.EventHandler(this.menuItem11_Click);
+            this.mnuGroupEdit2.Click += new System.EventHandler(this.mnuGroupEdit_Click);
             // 
             // mnuGroupDelete2
             // 
             this.mnuGroupDelete2.Text = "Удалить группу";
-            this.mnuGroupDelete2.Click += new System.EventHandler(this.menuItem12_Click);
+            this.mnuGroupDelete2.Click += new System.EventHandler(this.mnuGroupDelete_Click);
             // 
             // mnuClose
             // 
             this.mnuClose.Text = "Закрыть";
-            this.mnuClose.Click += new System.EventHandler(this.menuItem21_Click);
+            this.mnuClose.Click += new System.EventHandler(this.mnuClose_Click);
             // 
             // treeView1
             // 
@@ -688,17 +688,17 @@ namespace talnetra
             // mnuContactEdit
             // 
             this.mnuContactEdit.Text = "Редактировать контакт";
-            this.mnuContactEdit.Click += new System.EventHandler(this.menuItem6_Click);
+            this.mnuContactEdit.Click += new System.EventHandler(this.mnuContactEdit_Click);
             // 
             // mnuContactDelete
             // 
             this.mnuContactDelete.Text = "Удалить контакт";
-            this.mnuContactDelete.Click += new System.EventHandler(this.menuItem7_Click);
+            this.mnuContactDelete.Click += new System.EventHandler(this.mnuContactDelete_Click);
             // 
             // mnuContactMove
             // 
             this.mnuContactMove.Text = "Переместить в другую группу";
-            this.mnuContactMove.Click += new System.EventHandler(this.menuItem8_Click);
+            this.mnuContactMove.Click += new System.EventHandler(this.mnuContactMove_Click);
             // 
             // mnuPossibility
             // 
@@ -709,12 +709,12 @@ namespace talnetra
             // mnuCreateInvoice
             // 
             this.mnuCreateInvoice.Text = "Выписать счет";
-            this.mnuCreateInvoice.Click += new System.EventHandler(this.menuItem18_Click);
+            this.mnuCreateInvoice.Click += new System.EventHandler(this.mnuCreateInvoice_Click);
             // 
             // mnuCreateTransfer
             // 
             this.mnuCreateTransfer.Text = "Сделать перевод";
-            this.mnuCreateTransfer.Click += new System.EventHandler(this.menuItem19_Click);
+            this.mnuCreateTransfer.Click += new System.EventHandler(this.mnuCreateTransfer_Click);
             // 
             // menuItem4
             // 
@@ -723,17 +723,17 @@ namespace talnetra
             // mnuGroupAdd
             // 
             this.mnuGroupAdd.Text = "Добавить группу";
-            this.mnuGroupAdd.Click += new System.EventHandler(this.menuItem10_Click);
+            this.mnuGroupAdd.Click += new System.EventHandler(this.mnuGroupAdd_Click);
             // 
             // mnuGroupEdit
             // 
             this.mnuGroupEdit.Text = "Редактировать группу";
-            this.mnuGroupEdit.Click += new System.EventHandler(this.menuItem11_Click);
+            this.mnuGroupEdit.Click += new System.EventHandler(this.mnuGroupEdit_Click);
             // 
             // mnuGroupDelete
             // 
             this.mnuGroupDelete.Text = "Удалить группу";
-            this.mnuGroupDelete.Click += new System.EventHandler(this.menuItem12_Click);
+            this.mnuGroupDelete.Click += new System.EventHandler(this.mnuGroupDelete_Click);
             // 
             // imageList1
             // 
@@ -836,7 +836,7 @@ namespace talnetra
             this.ChangeGroupButton.Size = new System.Drawing.Size(72, 20);
             this.ChangeGroupButton.TabIndex = 2;
             this.ChangeGroupButton.Text = "Сменить";
-            this.ChangeGroupButton.Click += new System.EventHandler(this.button4_Click);
+            this.ChangeGroupButton.Click += new System.EventHandler(this.ChangeGroupButton_Click);
             // 
             // label2
             // 
@@ -866,7 +866,7 @@ namespace talnetra
             this.btnChangeNameCancel.Size = new System.Drawing.Size(72, 20);
             this.btnChangeNameCancel.TabIndex = 3;
             this.btnChangeNameCancel.Text = "Отменить";
-            this.btnChangeNameCancel.Click += new System.EventHandler(this.button4_Click_1);
+            this.btnChangeNameCancel.Click += new System.EventHandler(this.btnChangeNameCancel_Click);
             // 
             // btnChangeName
             // 
@@ -877,7 +877,7 @@ namespace talnetra
             this.btnChangeName.Size = new System.Drawing.Size(72, 20);
             this.btnChangeName.TabIndex = 2;
             this.btnChangeName.Text = "Сменить";
-            this.btnChangeName.Click += new System.EventHandler(this.button5_Click);
+            this.btnChangeName.Click += new System.EventHandler(this.btnChangeName_Click);
             // 
             // txtChangeName
             // 
@@ -885,7 +885,7 @@ namespace talnetra
             this.txtChangeName.Name = "textBox1";
             this.txtChangeName.Size = new System.Drawing.Size(181, 21);
             this.txtChangeName.TabIndex = 1;
-            this.txtChangeName.TextChanged += new System.EventHandler(this.textBox1_TextChanged);
+            this.txtChangeName.TextChanged += new System.EventHandler(this.txtChangeName_TextChanged);
             // 
             // label3
             // 

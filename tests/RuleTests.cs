@@ -109,7 +109,7 @@ namespace talnetra.Tests
             Program.CurrentUser.AddContact(100002, 0);
             ContactsForm form = new ContactsForm();
             Assert.Empty(Dialogs.Run(form.Show));
-            Menu main = Dialogs.Get<MenuItem>(form, "mnuOpsos");
+            Menu main = Dialogs.Get<MenuItem>(form, "mnuMenu");
             Menu context = Dialogs.Get<ContextMenu>(form, "contextMenu1");
             Func<string, bool> on = name => Dialogs.Get<MenuItem>(form, name).Enabled;
             Dialogs.Select(form, "Общие");
