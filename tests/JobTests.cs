@@ -9,7 +9,7 @@ using Xunit;
 namespace talnetra.Tests
 {
     /// <summary>
-    /// One test a job of ../shared/JOBS.md, through the screens or the public calls of User.
+    /// One test for each thing the program does, through the screens or the public calls of User.
     /// </summary>
     public class JobTests
     {
