@@ -813,6 +813,7 @@ namespace talnetra
             // 
             // cmbxGroups
             // 
+            this.cmbxGroups.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
             this.cmbxGroups.Location = new System.Drawing.Point(4, 28);
             this.cmbxGroups.Name = "cmbxGroups";
             this.cmbxGroups.Size = new System.Drawing.Size(181, 22);

@@ -230,6 +230,7 @@ namespace talnetra
 					GeneralStepPanel.Controls.Add(lbl);
 
 					ComboBox cbValue = new ComboBox();
+					cbValue.DropDownStyle = ComboBoxStyle.DropDownList;
 					cbValue.Left = 8;
 					cbValue.Width = 150;
 					cbValue.Top = LastPos+4;
